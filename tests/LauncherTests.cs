@@ -10,11 +10,20 @@ namespace NFSKorMod2.Tests
         static readonly string Root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../"));
         static readonly string Launcher = Path.Combine(Root, "src/bin/Debug/net48/NFSOL.exe");
 
-        // Starts the built launcher under mono, as users run it, and returns all it and the game printed.
-        static string Run(string dir, params string[] args)
+        // Copies the built launcher into a new game folder, with the game stand-in when asked, and returns the copy.
+        static string InGameFolder(bool withGame)
         {
-            var info = new ProcessStartInfo("mono") { WorkingDirectory = dir, RedirectStandardInput = true, RedirectStandardOutput = true };
-            info.ArgumentList.Add(Launcher);
+            var dir = Directory.CreateTempSubdirectory().FullName;
+            if (withGame) File.Copy(Path.Combine(Root, "stubs/NFSOL2.exe"), Path.Combine(dir, "NFSOL2.exe"));
+            File.Copy(Launcher, Path.Combine(dir, "NFSOL.exe"));
+            return Path.Combine(dir, "NFSOL.exe");
+        }
+
+        // Starts a launcher under mono from the project's root, as users run it, and returns all it and the game printed.
+        static string Run(string launcher, params string[] args)
+        {
+            var info = new ProcessStartInfo("mono") { WorkingDirectory = Root, RedirectStandardInput = true, RedirectStandardOutput = true };
+            info.ArgumentList.Add(launcher);
             foreach (var arg in args) info.ArgumentList.Add(arg);
             using var process = Process.Start(info)!;
             process.StandardInput.Close();
@@ -24,7 +33,7 @@ namespace NFSKorMod2.Tests
         [Fact]
         public void NoArgumentsPrintsHelp()
         {
-            var output = Run(Root);
+            var output = Run(Launcher);
             Assert.Contains("This is the Korean patch for NFS EDGE China.", output);
             Assert.Contains("Press any key to exit...", output);
         }
@@ -32,14 +41,15 @@ namespace NFSKorMod2.Tests
         [Fact]
         public void MissingGameIsReported()
         {
-            Assert.Contains("누락 된 파일 NFSOL2.exe!", Run(Root, "-locale", "cn"));
+            Assert.Contains("누락 된 파일 NFSOL2.exe!", Run(InGameFolder(false), "-locale", "cn"));
         }
 
         [Fact]
         public void GameStartsWithKoreanLocaleInLauncherFolder()
         {
-            var output = Run(Path.Combine(Root, "stubs"), "-id", "7", "-locale", "cn", "-publisher", "tencent", "-x");
-            Assert.Contains("args: -id 7 -locale ko -publisher nexon -x | dir: " + Path.GetDirectoryName(Launcher), output);
+            var launcher = InGameFolder(true);
+            var output = Run(launcher, "-id", "7", "-locale", "cn", "-publisher", "tencent", "-x");
+            Assert.Contains("args: -id 7 -locale ko -publisher nexon -x | dir: " + Path.GetDirectoryName(launcher), output);
         }
     }
 }
