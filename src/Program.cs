@@ -29,7 +29,8 @@ namespace NFSKorMod2
 
             // The game is looked for in the
             // launcher's own folder used as the working directory below.
-            if (!File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exec)))
+            string game = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exec);
+            if (!File.Exists(game))
             {
                 Console.WriteLine("누락 된 파일 " + exec + "!");
                 return;
@@ -39,7 +40,7 @@ namespace NFSKorMod2
             // other spacing or order passes the arguments on unchanged.
             new_arg = new_arg.Replace("-locale cn -publisher tencent", "-locale ko -publisher nexon");
             PNFS = new Process();
-            PNFS.StartInfo.FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exec);
+            PNFS.StartInfo.FileName = game;
             PNFS.StartInfo.Arguments = new_arg;
             PNFS.StartInfo.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
             // The launcher neither waits nor returns the game's exit code.
