@@ -15,8 +15,9 @@ namespace NFSKorMod2
 
             //명령 인수 병합
             // Arguments with spaces are quoted, with their quotes and the backslashes before them escaped.
-            new_arg = string.Join(" ", Array.ConvertAll(args, a => a.IndexOfAny(new[] { ' ', '\t' }) < 0 ? a
-                : "\"" + Regex.Replace(Regex.Replace(a, @"(\\*)""", @"$1$1\"""), @"(\\+)$", "$1$1") + "\""));
+            args = Array.ConvertAll(args, a => a.IndexOfAny(new[] { ' ', '\t' }) < 0 ? a
+                : "\"" + Regex.Replace(Regex.Replace(a, @"(\\*)""", @"$1$1\"""), @"(\\+)$", "$1$1") + "\"");
+            new_arg = string.Join(" ", args);
             string help_kr = "Korean:\n사용방법:\n\n1. 중국 니드포스피드 엣지가 설치되어 있는 경로를 찾습니다.\n2. NFSOL.exe을 찾고 NFSOL2.exe로 이름을 변경합니다.\n3. 압축해제한 파일중 NFSOL.exe 를 복사후 중국 엣지가 설치되어있는곳에 넣고,파일의.\n4. 이제 로그인후 게임을 실행시켜주게되면 헬퍼파일이 실행이됩니다.\n\nPS: 이작업은 게임이 업데이트 될때마다 반복해주어야합니다.";
             string help_en = "English:\nThis is the Korean patch for NFS EDGE China. The program will exit now.";
             string help_cn = "Chinese:\n你现在打开的程序是极品飞车OL国服朝鲜语补丁。正确用法为将游戏主程序改名为NFSOL2.exe然后将此程序复制到游戏目录下并改名为NFSOL.exe。程序现在将退出。";
