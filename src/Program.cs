@@ -9,7 +9,7 @@ namespace NFSKorMod2
     {
         static void Main(string[] args)
         {
-            Process PNFS = default(Process);
+            Process PNFS;
 
             string new_arg = string.Empty, exec = "NFSOL2.exe";
 
